@@ -27,9 +27,9 @@ namespace InstGACReg
             {
                 // Make sure the assembly has a strong name
                 AssemblyName assemblyName = AssemblyName.GetAssemblyName(assemblyPath);
-                // GetPublicKey returns null for an assembly without a strong name, which the GAC
-                // cannot hold, so install stops with code 4.
-                if (assemblyName.GetPublicKey() == null)
+                // GetPublicKey returns null or an empty array for an assembly without a strong name,
+                // which the GAC cannot hold, so install stops with code 4.
+                if (assemblyName.GetPublicKey() == null || assemblyName.GetPublicKey().Length == 0)
                     return 4;
 
                 try
