@@ -56,7 +56,7 @@ namespace InstGACReg
                 catch (Exception ex)
                 {
                     Console.WriteLine("Error:");
-                    Console.WriteLine(ex.Message.ToString());
+                    Console.WriteLine(ex.Message);
                     return 1;
                 }
 
