@@ -9,10 +9,9 @@ namespace InstGACReg
     {
         static int Main(string[] args)
         {
-            int argc = args.Length;
             // Exit codes: 0 success, 1 failure, 2 wrong argument count, 3 missing file, 4
             // unsigned, 5 unknown action.
-            if (argc != 2)
+            if (args.Length != 2)
                 return 2;
 
             string option = args[0], assemblyPath = args[1];
